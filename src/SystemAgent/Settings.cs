@@ -131,7 +131,7 @@ namespace SystemAgent
             return szMSG;
         }
 
-        private static string GetInfo()
+        internal static string GetInfo()
         {
             return (ReadWindowsReg() + "\n" + GetIPInfo());
         }
