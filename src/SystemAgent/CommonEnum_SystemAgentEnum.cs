@@ -205,7 +205,22 @@ namespace SystemAgent
         /// <summary>
         /// Maximum value of EPageId.
         /// </summary>
-        MAX_PAGEID
+        MAX_PAGEID,
+
+        /// <summary>
+        /// Text (result) scene: another name of FINISH.
+        /// </summary>
+        TEXT = FINISH,
+
+        /// <summary>
+        /// Result scene: another name of FINISH.
+        /// </summary>
+        RESULT = FINISH,
+
+        /// <summary>
+        /// Reinstall warning scene: another name of CONFIRM.
+        /// </summary>
+        REINSTALL_WARNING = CONFIRM
     }
     #endregion EPageId
 
@@ -297,6 +312,24 @@ namespace SystemAgent
         MAX_SYSFUNC
     }
     #endregion ESysFunc
+
+    #region EOffNow
+    /// <summary>
+    /// When the tool install runs.
+    /// </summary>
+    public enum EOffNow
+    {
+        /// <summary>
+        /// Install the tool after shutdown.
+        /// </summary>
+        OFF_TOOL_CHECK = 0,
+
+        /// <summary>
+        /// Restart and install the tool now.
+        /// </summary>
+        NOW
+    }
+    #endregion EOffNow
 
     #region E_ST_Status
     /// <summary>

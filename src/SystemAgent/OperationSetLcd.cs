@@ -1,5 +1,6 @@
 using SystemAgent.Page;
 using Calleno.MMICommon;
+using PlatformEnum = Calleno.MMICommon.PlatformEnum;
 using Calleno.MMICommon.PlatformApiEnum;
 
 namespace SystemAgent

@@ -16,6 +16,7 @@ namespace SystemAgent
                 Settings.USB_Start(args);
                 return;
             }
+            Application.Run(new Frm_SystemAgent());
         }
     }
 }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using Calleno.MMICommon;
+using PlatformEnum = Calleno.MMICommon.PlatformEnum;
 
 namespace SystemAgent.Page
 {
