@@ -33,6 +33,8 @@ namespace SystemAgent
 
             Add(EOperation.MAIN, new OperationMain());
             Add(EOperation.INFO, new OperationInfo());
+            Add(EOperation.SYSTEM_BACKUP, new OperationSB());
+            Add(EOperation.SYSTEM_RESTORE, new OperationSR());
             Add(EOperation.SET_LCD, new OperationSetLcd());
 
             Load += delegate { ChangeMode(EOperation.MAIN); };

@@ -1,6 +1,5 @@
 using Calleno.MMICommon;
 using Calleno.MMICommon.Tools;
-using Calleno.MMICommon.GUI;
 
 using SystemAgent.Page;
 using OpenNETCF.Win32;

@@ -1,7 +1,6 @@
 using Calleno.MMICommon;
 using Calleno.MMICommon.BackupRestore;
 using Calleno.MMICommon.Tools;
-using Calleno.MMICommon.GUI;
 
 using SystemAgent.Page;
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Calleno.MMICommon;
 using Calleno.MMICommon.BackupRestore;
 using Calleno.MMICommon.Tools;
-using Calleno.MMICommon.GUI;
 
 using SystemAgent.Page;
 

@@ -17,6 +17,10 @@ namespace SystemAgent.Page
             m_Pages = new Dictionary<EPageId, PageBase>();
             Add(new PageMain(EPageId.MAIN));
             Add(new PageInfo(EPageId.INFO));
+            Add(new PageSB(EPageId.SYSTEM_BACKUP));
+            Add(new PageSR(EPageId.SYSTEM_RESTORE));
+            Add(new PageFileDialog(EPageId.FILE_DIALOG));
+            Add(new PageConfirm(EPageId.CONFIRM));
             Add(new PageSetLcd(EPageId.SET_LCD));
             Add(new PageFinish(EPageId.FINISH));
             return m_Pages.Values;

@@ -61,7 +61,7 @@ namespace SystemAgent.Page
             {
                 RadioButton tmpRB = new RadioButton();
                 tmpRB.Text = m_szBackupItem[i];
-                tmpRB.Size = new Size(400, 23);
+                tmpRB.Size = new Size(400, 30);
                 tmpRB.Font = new Font("Arial", 14, FontStyle.Regular);
                 tmpRB.GotFocus += RadioBtn_GotFocus;
                 m_BackupItemList.Add(tmpRB);
@@ -108,9 +108,9 @@ namespace SystemAgent.Page
         /// </summary>
         void CheckSBBackupStatus()
         {
-            m_BackupItemList[(int)(ESelectBackup.Internal)].Enabled = SBUtility.bCanInternalBackup;
-            if (SBUtility.bCanInternalBackup) m_BackupItemList[(int)ESelectBackup.Internal].Focus();
-            else m_BackupItemList[(int)ESelectBackup.External].Focus();
+            m_BackupItemList[(int)(ESelectBackup.BACKUP_INTERNAL)].Enabled = SBUtility.bCanInternalBackup;
+            if (SBUtility.bCanInternalBackup) m_BackupItemList[(int)ESelectBackup.BACKUP_INTERNAL].Focus();
+            else m_BackupItemList[(int)ESelectBackup.BACKUP_EXTERNAL].Focus();
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -6,6 +7,8 @@ using System.IO;
 using Calleno.MMICommon;
 using Calleno.MMICommon.BackupRestore;
 using Calleno.MMICommon.Tools;
+using SystemAgent;
+using SystemAgent.plugin;
 
 namespace Calleno.MMICommon.Install_Backup
 {
@@ -150,6 +153,26 @@ namespace Calleno.MMICommon.Install_Backup
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Backs up to the default file (external: in \USBDISK); true when it succeeded.
+        /// </summary>
+        public static bool Backup(ESelectBackup eSelect, ref string szErrMsg)
+        {
+            string szPath = eSelect == ESelectBackup.BACKUP_EXTERNAL ? @"\USBDISK" : "";
+            SA.DoBackupSysData(szPath, BackupFileName(eSelect), "", eSelect, out szErrMsg);
+            return szErrMsg.Length == 0;
+        }
+
+        /// <summary>
+        /// The default backup name of the day: SB_yyyyMMdd.zip (FileFilter), external
+        /// &lt;SerialNo&gt;_SB_yyyyMMdd.zip (ExFileFilter).
+        /// </summary>
+        public static string BackupFileName(ESelectBackup eSelect)
+        {
+            string szName = "SB_" + DateTime.Today.ToString("yyyyMMdd") + ".zip";
+            return eSelect == ESelectBackup.BACKUP_EXTERNAL ? SystemInfo.SerialNo + "_" + szName : szName;
         }
 
         public static void DeleteTempFiles()
