@@ -35,6 +35,9 @@ namespace SystemAgent
             Add(EOperation.INFO, new OperationInfo());
             Add(EOperation.SYSTEM_BACKUP, new OperationSB());
             Add(EOperation.SYSTEM_RESTORE, new OperationSR());
+            Add(EOperation.SOFTWARE_REINSTALL, new OperationReInstall());
+            Add(EOperation.OCRES_REMOVE, new OperationOCResRemove());
+            Add(EOperation.PRDMMIRES_REMOVE, new OperationPrdMMIResRemove());
             Add(EOperation.SET_LCD, new OperationSetLcd());
 
             Load += delegate { ChangeMode(EOperation.MAIN); };
