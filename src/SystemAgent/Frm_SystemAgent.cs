@@ -39,6 +39,7 @@ namespace SystemAgent
             Add(EOperation.OCRES_REMOVE, new OperationOCResRemove());
             Add(EOperation.PRDMMIRES_REMOVE, new OperationPrdMMIResRemove());
             Add(EOperation.SET_LCD, new OperationSetLcd());
+            Add(EOperation.CALLENO_EAGLE_EYE, new OperationCallenoEagleEye());
 
             Load += delegate { ChangeMode(EOperation.MAIN); };
         }

@@ -1,76 +1,133 @@
 using Calleno.MMICommon;
-using Calleno.MMICommon.Install_Backup;
-using System.Windows.Forms;
 using System.Drawing;
-
+using System.Windows.Forms;
+using SystemAgent.plugin;
 namespace SystemAgent.Page
 {
-    public class PageCallenoEagleEye : PageBase
+	/// <summary>
+	/// Remote-assistance status page; Layout expects data[0] as E_ST_Status and data[1] as the
+	/// password.
+	/// </summary>
+	public class PageCallenoEagleEye : PageBase
     {
-        E_ST_Status m_eST;
+        Panel m_panBackDown;
+        Panel m_panBackUp;
+        Label m_lblSerialNo;
+        Label m_lblSerialNoText;
+        Label m_lblSEEStatus;
+        Label m_lblSEEStatusText;
+        Label m_lblSEEPaaword;
+        Label m_lblSEEPaawordText;
         string m_szPassword = "----";
-        Label lab_State;
-        Label lab_Password;        
-
         public PageCallenoEagleEye(EPageId pgIndex)
             : base(pgIndex)
         {
-
         }
 
-        #region overrides
-        public override void InitializeComponent()
+        override public void InitializeComponent()
         {
             base.InitializeComponent();
-            lab_State = new Label();
-            lab_State.BackColor = System.Drawing.SystemColors.Control;
-            lab_State.Location = new System.Drawing.Point(30, 77);
-            lab_State.Size = new System.Drawing.Size(640, 100);
-            lab_State.Font = new System.Drawing.Font("新細明體", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
-            this.Controls.Add(lab_State);
+            //=======================================
+            btnBack.Text = "離開(Exit)";
 
-            lab_Password = new Label();
-            lab_Password.BackColor = System.Drawing.SystemColors.Control;
-            lab_Password.Location = new System.Drawing.Point(30, 200);
-            lab_Password.Size = new System.Drawing.Size(640, 60);
-            lab_Password.Font = new System.Drawing.Font("新細明體", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
-            this.Controls.Add(lab_Password);
+            lblPageHint = new Label();
+            lblPageHint.Location = new Point(90, 30);
+            lblPageHint.Size = new Size(400, 30);
+            lblPageHint.Text = "遠端協助(Calleno Eagle Eye)";
+            lblPageHint.Font = UIUtility._Font.Arail_16B;
+            lblPageHint.ForeColor = Color.RoyalBlue;
+            lblPageHint.TextAlign = ContentAlignment.TopCenter;
+            this.Controls.Add(lblPageHint);
+
+            m_lblSerialNo = new Label();
+            m_lblSerialNo.Location = new Point(60, 80);
+            m_lblSerialNo.Size = new Size(250, 25);
+            m_lblSerialNo.Text = "控制器序號(Serial No.):";
+            m_lblSerialNo.Font = UIUtility._Font.Arial_14;
+            this.Controls.Add(m_lblSerialNo);
+
+            m_lblSerialNoText = new Label();
+            m_lblSerialNoText.Location = new Point(320, 80);
+            m_lblSerialNoText.Size = new Size(200, 25);
+            m_lblSerialNoText.Font = UIUtility._Font.Arial_14;
+            this.Controls.Add(m_lblSerialNoText);
+
+            m_lblSEEStatus = new Label();
+            m_lblSEEStatus.Location = new Point(60, 130);
+            m_lblSEEStatus.Size = new Size(250, 25);
+            m_lblSEEStatus.Text = "連線狀態(SEE Status):";
+            m_lblSEEStatus.Font = UIUtility._Font.Arial_14;
+            this.Controls.Add(m_lblSEEStatus);
+
+            m_lblSEEStatusText = new Label();
+            m_lblSEEStatusText.Location = new Point(320, 130);
+            m_lblSEEStatusText.Size = new Size(200, 25);            
+            m_lblSEEStatusText.Font = UIUtility._Font.Arial_14;
+            this.Controls.Add(m_lblSEEStatusText);
+
+            m_lblSEEPaaword = new Label();
+            m_lblSEEPaaword.Location = new Point(60, 180);
+            m_lblSEEPaaword.Size = new Size(250, 25);
+            m_lblSEEPaaword.Text = "連線密碼(SEE Password):";
+            m_lblSEEPaaword.Font = UIUtility._Font.Arial_14;
+            this.Controls.Add(m_lblSEEPaaword);
+
+            m_lblSEEPaawordText = new Label();
+            m_lblSEEPaawordText.Location = new Point(320, 180);
+            m_lblSEEPaawordText.Size = new Size(200, 25);
+            m_lblSEEPaawordText.Font = UIUtility._Font.Arial_14;
+            this.Controls.Add(m_lblSEEPaawordText);
+
+            m_panBackUp = new Panel();
+            m_panBackUp.Location = new Point(32, 44);
+            m_panBackUp.Size = new Size(696, 196);
+            m_panBackUp.BackColor = UIUtility._Color.PageBack;
+            this.Controls.Add(m_panBackUp);
+
+
+            m_panBackDown = new Panel();
+            m_panBackDown.Location = new Point(30, 42);
+            m_panBackDown.Size = new Size(700, 200);
+            m_panBackDown.BackColor = Color.Blue;
+            this.Controls.Add(m_panBackDown);
         }
 
-        /// <summary>
-        /// data must hold a status at index 0 and a string at index 1; a missing element throws.
-        /// </summary>
         public override void Layout(EOperation OpMode, object[] data)
         {
-            E_ST_Status st = (E_ST_Status)data[0];
-            string szPass = (string)data[1];
+            m_lblSerialNoText.Text = SystemInfo.SerialNo;
 
-            switch (st)
-            {
+            // The Next button offers the opposite of the current state: only Unready offers
+            // Enable, every other state offers Disable.
+            switch ((E_ST_Status)data[0])
+            {//design for negation.
                 case E_ST_Status.Unready:
-                    lab_State.Text =  EST_MSG_QueueName.szStatus + "\nUnready\n"+ EST_Name.szUnready;
-                    // The access code is shown only in Ready and Connected; other states display
+                    m_lblSEEStatusText.Text = "無法接受連線(Unready)";
+                    m_lblSEEStatusText.ForeColor = Color.Gray;
+                    btnNext.Text = "開啟(Enable)";
+                    // The password is shown only in Ready and Connected; other states display
                     // "----" whatever text is passed.
                     m_szPassword = "----";
                     break;
                 case E_ST_Status.Preparing:
-                    lab_State.Text = EST_MSG_QueueName.szStatus + "\nPreparing\n"+ EST_Name.szPreparing;
+                    m_lblSEEStatusText.Text = "連線準備中(Preparing)...";
+                    m_lblSEEStatusText.ForeColor = Color.Gray;
+                    btnNext.Text = "關閉(Disable)";
                     m_szPassword = "----";
                     break;
                 case E_ST_Status.Ready:
-                    lab_State.Text = EST_MSG_QueueName.szStatus + "\nReady\n"+ EST_Name.szReady;
-                    m_szPassword = szPass;
+                    m_lblSEEStatusText.Text = "可接受連線(Ready)";
+                    m_lblSEEStatusText.ForeColor = Color.DarkOrange;
+                    btnNext.Text = "關閉(Disable)";
+                    m_szPassword = data[1].ToString();
                     break;
                 case E_ST_Status.Connected:
-                    lab_State.Text = EST_MSG_QueueName.szStatus + "\nConnected";
-                    m_szPassword = szPass;
-                    break;
-                // An unknown status leaves the label and the last code as they were.
-                default:
-                    break;
+                    m_lblSEEStatusText.Text = "已連線(Connected)";
+                    m_lblSEEStatusText.ForeColor = Color.Green;
+                    btnNext.Text = "關閉(Disable)";
+                    m_szPassword = data[1].ToString();
+                    break;         
             }
-            lab_Password.Text = EST_MSG_QueueName.szPassword + ":\n" + m_szPassword;
+            m_lblSEEPaawordText.Text = m_szPassword;
         }
-        #endregion
     }
 }

@@ -22,6 +22,7 @@ namespace SystemAgent.Page
             Add(new PageFileDialog(EPageId.FILE_DIALOG));
             Add(new PageConfirm(EPageId.CONFIRM));
             Add(new PageSetLcd(EPageId.SET_LCD));
+            Add(new PageCallenoEagleEye(EPageId.CALLENO_EAGLE_EYE));
             Add(new PageFinish(EPageId.FINISH));
             return m_Pages.Values;
         }
