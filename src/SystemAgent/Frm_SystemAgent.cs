@@ -40,6 +40,7 @@ namespace SystemAgent
             Add(EOperation.PRDMMIRES_REMOVE, new OperationPrdMMIResRemove());
             Add(EOperation.SET_LCD, new OperationSetLcd());
             Add(EOperation.CALLENO_EAGLE_EYE, new OperationCallenoEagleEye());
+            Add(EOperation.AB_RESTORE, new OperationABRestore());
 
             Load += delegate { ChangeMode(EOperation.MAIN); };
         }

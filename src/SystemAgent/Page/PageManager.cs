@@ -19,6 +19,7 @@ namespace SystemAgent.Page
             Add(new PageInfo(EPageId.INFO));
             Add(new PageSB(EPageId.SYSTEM_BACKUP));
             Add(new PageSR(EPageId.SYSTEM_RESTORE));
+            Add(new PageABRestore(EPageId.AB_RESTORE));
             Add(new PageFileDialog(EPageId.FILE_DIALOG));
             Add(new PageConfirm(EPageId.CONFIRM));
             Add(new PageSetLcd(EPageId.SET_LCD));
