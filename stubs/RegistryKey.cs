@@ -70,6 +70,5 @@ namespace OpenNETCF.Win32
         /// </summary>
         public string GetType(string name) { return m_Key.GetValueKind(name).ToString(); }
 
-        public void Close() { m_Key.Close(); }
     }
 }
