@@ -69,6 +69,5 @@ namespace OpenNETCF.Win32
         /// The value's registry type as a name, e.g. "String", "DWord" or "MultiString".
         /// </summary>
         public string GetType(string name) { return m_Key.GetValueKind(name).ToString(); }
-
     }
 }
