@@ -65,6 +65,8 @@ namespace OpenNETCF.Win32
 
         public void SetValue(string name, object value) { m_Key.SetValue(name, value); }
 
+        public void Close() { m_Key.Close(); }
+
         /// <summary>
         /// The value's registry type as a name, e.g. "String", "DWord" or "MultiString".
         /// </summary>

@@ -63,9 +63,8 @@ namespace SystemAgent
                     {
                         if (m_PageABRestore.SelectRestoreItem == ESelectRestore.RESTORE_REINSTALLSOFTWARE)
                         {
-                            // The mode change does not return, so ABSelectToNextPage still runs
-                            // afterwards for the reinstall choice.
                             fireModeChange(EOperation.SOFTWARE_REINSTALL);
+                            break;
                         }
                         ABSelectToNextPage();
                         break;
@@ -158,12 +157,11 @@ namespace SystemAgent
                 else
                 {
                     m_bProcessSuccess = false;
+                    szErr = "磁碟空間不足(Not enough disk space.)";
                 }
                 
-                // Only success with a non-empty szErr shows that text; failure and plain success
-                // both show the pre-process-finished message, so a failed restore is not
-                // distinguished on the finish page.
-                if (m_bProcessSuccess && szErr.Length != 0)
+                // A failure shows its error; success shows the pre-process-finished message.
+                if (!m_bProcessSuccess)
                 {
                     firePageChange(EPageId.FINISH, new object[] { szErr });
                 }

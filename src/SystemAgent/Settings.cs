@@ -223,9 +223,9 @@ namespace SystemAgent
                             break;
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    szMSG += string.Format("\n Set Failed = {0} ({1})", arrIp[i], ex.Message);
                 }
             }
             return szMSG;

@@ -1,4 +1,5 @@
 using System.IO;
+using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
 namespace SystemAgent.Tests
@@ -23,6 +24,26 @@ namespace SystemAgent.Tests
             Assert.True(File.Exists("/DiskC/OCRes/Logo.bmp"));
             Next();
             Assert.True(Form.IsDisposed);
+        }
+
+        [Fact]
+        public void ARestoreThatFails_ShowsItsError_AndNextReturnsToTheMenu()
+        {
+            Directory.CreateDirectory("/DiskA/SB");
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create("/DiskA/SB/SB_" + DateName + ".zip")))
+            {
+                // A file entry where DiskC holds a folder: it cannot be unpacked.
+                zip.PutNextEntry(new ZipEntry("DiskC/OCRes"));
+            }
+
+            Open("(Auto-backup Restore)");
+            Check("(Restore DiskC Auto-backup)");
+            Next();
+            Next();
+
+            Assert.Contains("(Unzip failed)", Shown);
+            Next();
+            Assert.Equal(EOperation.MAIN, Form.Operation);
         }
 
         [Fact]

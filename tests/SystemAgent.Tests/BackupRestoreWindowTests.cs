@@ -56,6 +56,17 @@ namespace SystemAgent.Tests
         }
 
         [Fact]
+        public void DeleteTempDirs_RemovesTheFoldersInsideTheGivenOne()
+        {
+            Directory.CreateDirectory("/DiskC/SystemInfoTxt");
+            Directory.CreateDirectory("/DiskC/DriverParam");
+            Calleno.MMICommon.Install_Backup.SBUtility.DeleteTempDirs(@"\DiskC");
+
+            Assert.False(Directory.Exists("/DiskC/SystemInfoTxt"));
+            Assert.False(Directory.Exists("/DiskC/DriverParam"));
+        }
+
+        [Fact]
         public void InternalBackup_IsDisabledWithoutDiskA()
         {
             Directory.Delete("/DiskA", true);

@@ -94,9 +94,8 @@ namespace OpenNETCF.Win32
                 RegValue_Node.SetAttribute("key", "HKEY_LOCAL_MACHINE");
                 RegValue_Node.SetAttribute("subkey", szSubKey);
                 RegValue_Node.SetAttribute("type", Type);
-                // Value.ToString() throws when GetValue returns null; for multi-string or binary
-                // values it writes the type name, not the data.
-                RegValue_Node.SetAttribute("value", Value.ToString());
+                // ValueText throws when GetValue returns null.
+                RegValue_Node.SetAttribute("value", ValueText(Value));
                 RegValue_Node.SetAttribute("action", "SetValue");
                 WindowsRegistry_Node.AppendChild(RegValue_Node);
             }
@@ -110,6 +109,7 @@ namespace OpenNETCF.Win32
                 RegistryKey subKey = Key.OpenSubKey(SubKeyNames[i]);
                 DumpKey(subKey, TargetXML, WindowsRegistry_Node);
             }
+            Key.Close();
         }
 
         //--------for CallenoCEBackupRestore--------
@@ -129,7 +129,7 @@ namespace OpenNETCF.Win32
                 RegValue_Node.SetAttribute("key", "HKEY_CLASSES_ROOT");
                 RegValue_Node.SetAttribute("subkey", szSubKey);
                 RegValue_Node.SetAttribute("type", Type);
-                RegValue_Node.SetAttribute("value", Value.ToString());
+                RegValue_Node.SetAttribute("value", ValueText(Value));
                 RegValue_Node.SetAttribute("action", "SetValue");
                 WindowsRegistry_Node.AppendChild(RegValue_Node);
             }
@@ -140,6 +140,7 @@ namespace OpenNETCF.Win32
                 RegistryKey subKey = Key.OpenSubKey(SubKeyNames[i]);
                 DumpClassesRootKey(subKey, TargetXML, WindowsRegistry_Node);
             }
+            Key.Close();
         }
 
         //-----------------------------------------
@@ -160,7 +161,7 @@ namespace OpenNETCF.Win32
                 RegValue_Node.SetAttribute("key", "HKEY_CURRENT_USER");
                 RegValue_Node.SetAttribute("subkey", szSubKey);
                 RegValue_Node.SetAttribute("type", Type);
-                RegValue_Node.SetAttribute("value", Value.ToString());
+                RegValue_Node.SetAttribute("value", ValueText(Value));
                 RegValue_Node.SetAttribute("action", "SetValue");
                 WindowsRegistry_Node.AppendChild(RegValue_Node);
             }
@@ -172,6 +173,17 @@ namespace OpenNETCF.Win32
                 RegistryKey subKey = Key.OpenSubKey(SubKeyNames[i]);
                 DumpCurrentUserKey(subKey, TargetXML, WindowsRegistry_Node);
             }
+            Key.Close();
+        }
+
+        /// <summary>
+        /// Binary data as hex bytes ("01-AB"), a multi-string as its strings one a line.
+        /// </summary>
+        private static string ValueText(Object Value)
+        {
+            if (Value is byte[]) return BitConverter.ToString((byte[])Value);
+            if (Value is string[]) return string.Join("\n", (string[])Value);
+            return Value.ToString();
         }
 
         /// <summary>

@@ -42,7 +42,10 @@ namespace SystemAgent.Format
 
             hP = WinApi.FindFirstPartition(m_hStore, ref m_pInfo);
             if (hP != (IntPtr)INVALID_HANDLE_VALUE)
+            {
                 bResult = true;
+                WinApi.FindClosePartition(hP);
+            }
 
             return bResult;
         }

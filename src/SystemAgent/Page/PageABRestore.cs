@@ -36,13 +36,10 @@ namespace SystemAgent.Page
         }
 
         /// <summary>
-        /// True when the chosen source has a backup; otherwise a message box says so. The reinstall
-        /// choice has handed over to the reinstall already: false, with no message.
+        /// True when the chosen source has a backup; otherwise a message box says so.
         /// </summary>
         public bool CheckABRestoreFile()
         {
-            if (SelectRestoreItem == ESelectRestore.RESTORE_REINSTALLSOFTWARE) return false;
-
             string szPath = "";
             string szComment = "";
             SA.GetABFileInfo(SelectRestoreItem, ref szPath, ref szComment);

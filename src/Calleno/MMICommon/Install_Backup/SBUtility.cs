@@ -182,8 +182,8 @@ namespace Calleno.MMICommon.Install_Backup
 
         public static void DeleteTempDirs(string szDirPath)
         {
-            Tools.Disk.Dir.CheckAndRemove(Path.Combine(szDirPath, @"\SystemInfoTxt"));
-            Tools.Disk.Dir.CheckAndRemove(Path.Combine(szDirPath, @"\DriverParam"));
+            Tools.Disk.Dir.CheckAndRemove(Path.Combine(szDirPath, "SystemInfoTxt"));
+            Tools.Disk.Dir.CheckAndRemove(Path.Combine(szDirPath, "DriverParam"));
         }
         #endregion Function
 
