@@ -20,6 +20,9 @@ namespace SystemAgent.Tests
             {
                 dir = Path.GetDirectoryName(dir.TrimEnd('/'));
             }
+            // Mono keeps each registry key it has read in memory; drop the adapter that tests change
+            // so that this process reads it anew from what the script writes.
+            Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"Comm\EMAC1", false);
             using (Process script = Process.Start(new ProcessStartInfo("bash", Path.Combine(dir, "stubs/controller.sh")) { UseShellExecute = false, RedirectStandardOutput = true }))
             {
                 script.StandardOutput.ReadToEnd();
