@@ -42,7 +42,7 @@ namespace SystemAgent
             else
             {
                 string sMsg;
-                switch ((EPageId)m_ActivePageId)
+                switch (m_ActivePageId)
                 {
                     case EPageId.CONFIRM:
                         sMsg = "";
@@ -74,7 +74,7 @@ namespace SystemAgent
             }
             else
             {
-                switch ((EPageId)m_ActivePageId)
+                switch (m_ActivePageId)
                 {
                     default:
                         break;

@@ -46,7 +46,7 @@ namespace SystemAgent
             }
             else
             {
-                switch ((EPageId)m_ActivePageId)
+                switch (m_ActivePageId)
                 {
                     case EPageId.SYSTEM_BACKUP:
                         SBSelectToNextPage();
@@ -73,7 +73,7 @@ namespace SystemAgent
             }
             else
             {
-                switch ((EPageId)m_ActivePageId)
+                switch (m_ActivePageId)
                 {
                     case EPageId.FILE_DIALOG:
                         firePageChange(EPageId.SYSTEM_BACKUP, null);

@@ -54,7 +54,7 @@ namespace SystemAgent
             }
             else
             {
-                switch ((EPageId)m_ActivePageId)
+                switch (m_ActivePageId)
                 {
                     case EPageId.SYSTEM_RESTORE:
                         SBSelectToNextPage();
@@ -79,7 +79,7 @@ namespace SystemAgent
             }
             else
             {
-                switch ((EPageId)m_ActivePageId)
+                switch (m_ActivePageId)
                 {
                     case EPageId.FILE_DIALOG:
                         firePageChange(EPageId.SYSTEM_RESTORE, null);
