@@ -21,16 +21,16 @@ namespace Calleno.MMICommon.NKVersionClass
             m_nTestVer = nTestVer;
 
             // Any non-zero test number adds the Beta suffix.
-            bool magor = Convert.ToBoolean(m_nTestVer);
-            bool minor = Convert.ToBoolean(m_nRelVer);
+            bool bBeta = Convert.ToBoolean(m_nTestVer);
+            bool bRelease = Convert.ToBoolean(m_nRelVer);
             // Release 1 maps to 'A', release 2 to 'B'; release 0 adds no letter.
-            char Revelop = (char)(m_nRelVer - 1 + 'A');
-            string szMagor = m_nMajorVer.ToString();
+            char cRelease = (char)(m_nRelVer - 1 + 'A');
+            string szMajor = m_nMajorVer.ToString();
             string szMinor = m_nMinorVer.ToString();
 
-            string szRevelop = (minor) ? Revelop.ToString() : "";
-            string szBuild = (magor) ? ("(Beta" + m_nTestVer.ToString() + ")") : "";
-            m_szVersion = szMagor + "." + szMinor + szRevelop + " " + szBuild;
+            string szRelease = (bRelease) ? cRelease.ToString() : "";
+            string szBuild = (bBeta) ? ("(Beta" + m_nTestVer.ToString() + ")") : "";
+            m_szVersion = szMajor + "." + szMinor + szRelease + " " + szBuild;
         }
         /// <summary>
         /// Major Version
