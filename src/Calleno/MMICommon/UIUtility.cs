@@ -11,7 +11,7 @@ namespace Calleno.MMICommon
         {
             public static readonly Font Arial_12 = new Font("Arial", 12F, FontStyle.Regular);
             public static readonly Font Arial_14 = new Font("Arial", 14F, FontStyle.Regular);
-            public static readonly Font Arail_16B = new Font("Arial", 16F, FontStyle.Bold);
+            public static readonly Font Arial_16B = new Font("Arial", 16F, FontStyle.Bold);
         }
 
         public static class _Color

@@ -16,8 +16,8 @@ namespace SystemAgent.Page
         Label m_lblSerialNoText;
         Label m_lblSEEStatus;
         Label m_lblSEEStatusText;
-        Label m_lblSEEPaaword;
-        Label m_lblSEEPaawordText;
+        Label m_lblSEEPassword;
+        Label m_lblSEEPasswordText;
         string m_szPassword = "----";
         public PageCallenoEagleEye(EPageId pgIndex)
             : base(pgIndex)
@@ -34,7 +34,7 @@ namespace SystemAgent.Page
             lblPageHint.Location = new Point(90, 30);
             lblPageHint.Size = new Size(400, 30);
             lblPageHint.Text = "遠端協助(Calleno Eagle Eye)";
-            lblPageHint.Font = UIUtility._Font.Arail_16B;
+            lblPageHint.Font = UIUtility._Font.Arial_16B;
             lblPageHint.ForeColor = Color.RoyalBlue;
             lblPageHint.TextAlign = ContentAlignment.TopCenter;
             this.Controls.Add(lblPageHint);
@@ -65,18 +65,18 @@ namespace SystemAgent.Page
             m_lblSEEStatusText.Font = UIUtility._Font.Arial_14;
             this.Controls.Add(m_lblSEEStatusText);
 
-            m_lblSEEPaaword = new Label();
-            m_lblSEEPaaword.Location = new Point(60, 180);
-            m_lblSEEPaaword.Size = new Size(250, 25);
-            m_lblSEEPaaword.Text = "連線密碼(SEE Password):";
-            m_lblSEEPaaword.Font = UIUtility._Font.Arial_14;
-            this.Controls.Add(m_lblSEEPaaword);
+            m_lblSEEPassword = new Label();
+            m_lblSEEPassword.Location = new Point(60, 180);
+            m_lblSEEPassword.Size = new Size(250, 25);
+            m_lblSEEPassword.Text = "連線密碼(SEE Password):";
+            m_lblSEEPassword.Font = UIUtility._Font.Arial_14;
+            this.Controls.Add(m_lblSEEPassword);
 
-            m_lblSEEPaawordText = new Label();
-            m_lblSEEPaawordText.Location = new Point(320, 180);
-            m_lblSEEPaawordText.Size = new Size(200, 25);
-            m_lblSEEPaawordText.Font = UIUtility._Font.Arial_14;
-            this.Controls.Add(m_lblSEEPaawordText);
+            m_lblSEEPasswordText = new Label();
+            m_lblSEEPasswordText.Location = new Point(320, 180);
+            m_lblSEEPasswordText.Size = new Size(200, 25);
+            m_lblSEEPasswordText.Font = UIUtility._Font.Arial_14;
+            this.Controls.Add(m_lblSEEPasswordText);
 
             m_panBackUp = new Panel();
             m_panBackUp.Location = new Point(32, 44);
@@ -127,7 +127,7 @@ namespace SystemAgent.Page
                     m_szPassword = data[1].ToString();
                     break;         
             }
-            m_lblSEEPaawordText.Text = m_szPassword;
+            m_lblSEEPasswordText.Text = m_szPassword;
         }
     }
 }
