@@ -91,7 +91,7 @@ namespace SystemAgent
                 if (rtnResult != ReadWriteResult.Timeout)
                 {
                     byte[] btMsg = msg.MsgContent;
-                    String szMsg = System.Text.Encoding.ASCII.GetString(btMsg, 0, btMsg.GetLength(0));
+                    String szMsg = System.Text.Encoding.ASCII.GetString(btMsg, 0, btMsg.Length);
                     if (String.Compare(szMsg, "Unready") == 0) m_eST_Status = E_ST_Status.Unready;
                     else if (String.Compare(szMsg, "Preparing") == 0) m_eST_Status = E_ST_Status.Preparing;
                     else if (String.Compare(szMsg, "Ready") == 0) m_eST_Status = E_ST_Status.Ready;

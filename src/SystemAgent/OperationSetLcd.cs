@@ -45,9 +45,8 @@ namespace SystemAgent
                 // is reported as not supported without calling the platform.
                 PAPI_LcdResResult SetRes = PAPI_LcdResResult.NotSupport;
                 string szShowTxt = "";
-                var szRes = m_PageSetLcd.SelectLcdDpi;
 
-                switch (szRes)
+                switch (m_PageSetLcd.SelectLcdDpi)
                 {
                     case ELcdDpi.LCD_1024x768:
                         SetRes = Platform.SetLcdResolution(PlatformEnum.ScrResolution.E1024x768);

@@ -32,7 +32,6 @@ namespace System.MessagingCE
             // With null bytes, both MessageBytes and MsgContent stay null.
             if (bytes == null)
             {
-                int len = 0;
                 m_Bytes = null;
             }
             else

@@ -241,9 +241,7 @@ namespace Calleno.MMICommon.Install_Backup
 
             for (int i = 0; i < lsDeleteFiles.Count; ++i)
             {
-                string szPathFileLower = lsDeleteFiles[i];
-
-                lsPathFiles.Remove(szPathFileLower);
+                lsPathFiles.Remove(lsDeleteFiles[i]);
             }
 
             #endregion Remove OpenInstaller.exe
@@ -294,9 +292,7 @@ namespace Calleno.MMICommon.Install_Backup
 
             for (int i = 0; i < lsDeleteFiles.Count; ++i)
             {
-                string szPathFileLower = lsDeleteFiles[i];
-
-                lsPathFiles.Remove(szPathFileLower);
+                lsPathFiles.Remove(lsDeleteFiles[i]);
             }
 
             #endregion Remove OPLog
