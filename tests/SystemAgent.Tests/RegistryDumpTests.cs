@@ -12,7 +12,7 @@ namespace SystemAgent.Tests
         {
             Adapter.SetValue("MacAddress", new byte[] { 0x00, 0x1A, 0xFF }, Microsoft.Win32.RegistryValueKind.Binary);
             XmlDocument doc = new XmlDocument();
-            XmlElement dump = OpenNETCF.Win32.Registry.DumpWindowsLocalMachneRegistry(doc, doc.CreateElement("WindowsRegistry"), new List<string> { @"Comm\EMAC1" });
+            XmlElement dump = OpenNETCF.Win32.Registry.DumpWindowsLocalMachineRegistry(doc, doc.CreateElement("WindowsRegistry"), new List<string> { @"Comm\EMAC1" });
 
             XmlElement[] values = dump.ChildNodes.OfType<XmlElement>().ToArray();
             Assert.Equal("00-1A-FF", values.Single(v => v.GetAttribute("name") == "MacAddress").GetAttribute("value"));

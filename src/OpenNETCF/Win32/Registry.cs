@@ -16,7 +16,7 @@ namespace OpenNETCF.Win32
         public static readonly RegistryKey Users = new RegistryKey((uint)RootKeys.Users, "\\HKEY_USERS", true, true);
 
         //--------------------------------for CallenoBackupRestore--------------------------------
-        public static XmlElement DumpWindowsLocalMachneRegistry(XmlDocument TargetXML, XmlElement WindowsRegistry_Node, List<string> KeysList)
+        public static XmlElement DumpWindowsLocalMachineRegistry(XmlDocument TargetXML, XmlElement WindowsRegistry_Node, List<string> KeysList)
         {
             // Subkeys that do not exist yield a null key and are skipped by DumpKey, so a missing
             // entry in KeysList adds nothing to the XML.
