@@ -57,7 +57,7 @@ namespace SystemAgent
                 switch (m_ActivePageId)
                 {
                     case EPageId.SYSTEM_RESTORE:
-                        SBSelectToNextPage();
+                        SRSelectToNextPage();
                         break;
                     case EPageId.FILE_DIALOG:
                         FileDialogToConfirmPage();
@@ -93,7 +93,7 @@ namespace SystemAgent
             }
         }
         #region Functions
-        private void SBSelectToNextPage()
+        private void SRSelectToNextPage()
         {
             if(m_PageSR != null)
             {
