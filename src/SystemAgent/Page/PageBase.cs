@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Calleno.MMICommon;
 
 namespace SystemAgent.Page
 {
@@ -35,7 +36,7 @@ namespace SystemAgent.Page
             btnBack.Location = new Point(440, 520);
             btnBack.Size = new Size(160, 40);
             btnBack.Text = "上一步(Back)";
-            btnBack.Font = new Font("Arial", 12F, FontStyle.Regular);
+            btnBack.Font = UIUtility._Font.Arial_12;
             btnBack.Click += delegate { if (BackClick != null) BackClick(this, EventArgs.Empty); };
             Controls.Add(btnBack);
 
@@ -43,7 +44,7 @@ namespace SystemAgent.Page
             btnNext.Location = new Point(620, 520);
             btnNext.Size = new Size(160, 40);
             btnNext.Text = "下一步(Next)";
-            btnNext.Font = new Font("Arial", 12F, FontStyle.Regular);
+            btnNext.Font = UIUtility._Font.Arial_12;
             btnNext.Click += delegate { if (NextClick != null) NextClick(this, EventArgs.Empty); };
             Controls.Add(btnNext);
         }

@@ -63,7 +63,7 @@ namespace SystemAgent.Page
                 RadioButton tmpRB = new RadioButton();
                 tmpRB.Text = m_szRestoreItem[i];
                 tmpRB.Size = new Size(650, 30);
-                tmpRB.Font = new Font("Arial", 14, FontStyle.Regular);
+                tmpRB.Font = UIUtility._Font.Arial_14;
                 tmpRB.GotFocus += RadioBtn_GotFocus;
                 tmpRB.Location = new Point(40, 95 + i * 50);
                 m_RestoreItemList.Add(tmpRB);
